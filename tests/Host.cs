@@ -30,6 +30,17 @@ public abstract class Host
         return o;
     }
 
+    /// <summary>The object named Ball, with its body, sound and spark.</summary>
+    protected static Ball MakeBall()
+    {
+        GameObject o = Make("Ball", size: new Vector3(1, 1, 1));
+        o.AddComponent<Rigidbody>().useGravity = false;
+        o.AddComponent<AudioSource>();
+        Ball ball = o.AddComponent<Ball>();
+        ball.particle_spark = Prefab("Spark");
+        return ball;
+    }
+
     /// <summary>A camera tagged MainCamera at z -10, looking along z.</summary>
     protected static GameObject MainCamera()
     {

@@ -3,16 +3,6 @@ using Xunit;
 
 public class PongTests : Host
 {
-    static Ball MakeBall()
-    {
-        GameObject o = Make("Ball", size: new Vector3(1, 1, 1));
-        o.AddComponent<Rigidbody>().useGravity = false;
-        o.AddComponent<AudioSource>();
-        Ball ball = o.AddComponent<Ball>();
-        ball.particle_spark = Prefab("Spark");
-        return ball;
-    }
-
     static GUIText Text() => Make("Text").AddComponent<GUIText>();
 
     [Fact]
