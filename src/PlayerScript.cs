@@ -44,6 +44,23 @@ public class PlayerScript : UnityEngine.MonoBehaviour
         levelController = ((LevelController)(UnityEngine.GameObject.FindWithTag("MainCamera").GetComponent(typeof(LevelController))));
     }
     
+    public virtual void Update()
+    {
+        if (UnityEngine.Input.GetMouseButton(0))
+        {
+            ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
+            if (UnityEngine.Physics.Raycast(ray, out rayCastHit))
+            {
+                if ((rayCastHit.transform == buttonLeftOn))
+                    this.transform.Translate((-speed * UnityEngine.Time.deltaTime), 0, 0);
+                if ((rayCastHit.transform == buttonRightOn))
+                    this.transform.Translate((speed * UnityEngine.Time.deltaTime), 0, 0);
+                if ((rayCastHit.transform == buttonXOn))
+                    Shoot();
+            }
+        }
+    }
+    
     /// <summary>
     /// Only one projectile can be in flight at a time: a new one is fired only after the previous
     /// clone has been destroyed and reads as null.

@@ -12,8 +12,8 @@ public class block : UnityEngine.MonoBehaviour
     }
     
     /// <summary>
-    /// Each hit moves the block one step along a damage sequence. Any colour other than green,
-    /// yellow or red becomes yellow, yellow becomes red, and red destroys the block.
+    /// Each hit moves the block one step along a damage sequence. Any colour other than yellow
+    /// or red becomes yellow, yellow becomes red, and red destroys the block.
     /// </summary>
     public virtual void OnCollisionEnter(UnityEngine.Collision col)
     {
@@ -22,9 +22,7 @@ public class block : UnityEngine.MonoBehaviour
         {
             UnityEngine.Color currentColor = this.renderer.material.color;
             UnityEngine.Object.Destroy(col.transform.gameObject);
-            // A block that is already green matches none of the branches, so hits leave it
-            // unchanged.
-            if (((((currentColor != UnityEngine.Color.green)) && ((currentColor != UnityEngine.Color.yellow))) 
+            if ((((currentColor != UnityEngine.Color.yellow)) 
                     && ((currentColor != UnityEngine.Color.red))))
             {
                 this.renderer.material.color = UnityEngine.Color.yellow;
