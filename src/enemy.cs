@@ -51,7 +51,7 @@ public class enemy : MonoBehaviour
 
     public virtual void FaceMovementDirection()
     {
-        var horizontalVelocity = velocity;
+        var horizontalVelocity = ((CharacterController) GetComponent(typeof(CharacterController))).velocity;
         horizontalVelocity.y = 0;
         if ((horizontalVelocity.magnitude > 0.1f)) transform.forward = horizontalVelocity.normalized;
     }
