@@ -122,7 +122,7 @@ namespace UnityEngine
         {
         }
 
-        public Material(Material source)
+        internal Material(Material source)
         {
             color = source.color;
         }
