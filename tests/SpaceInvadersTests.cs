@@ -106,6 +106,7 @@ public class SpaceInvadersTests : Host
             Engine.Step(Frame);
         Run(0.15f);
         Assert.Equal(new Vector3(52, -4, 0), corner.position);
+        Assert.NotEqual(0, Count("Bomb"));
 
         player.OnTriggerEnter(Box(Make("Bomb", tag: "Bomb", size: new Vector3(1, 1, 1))));
         Assert.Equal(2, lc.lives);

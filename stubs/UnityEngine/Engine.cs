@@ -83,7 +83,7 @@ namespace UnityEngine
                 else
                     routines.Add(routine);
             }
-            foreach (MonoBehaviour behaviour in Scene<MonoBehaviour>())
+            foreach (MonoBehaviour behaviour in Scene<MonoBehaviour>().Where(b => b.started))
                 Call(behaviour, "OnGUI");
             foreach (var due in destroys.Where(d => d.at <= Time.time).ToList())
             {
