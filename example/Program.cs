@@ -29,6 +29,7 @@ public static class Program
         foreach (string name in args)
         {
             Application.loadedLevelName = null;
+            Application.quitRequested = false;
             Input.mouseButtons.Add(0);
             Input.mousePosition = places.TryGetValue(name, out Vector3 place) ? place : new Vector3(30, 0, 0);
             Engine.Step(0.02f);

@@ -62,6 +62,7 @@ public class TimTests : Host
     public void OnePlacementASecondOnlyPlanksTurnAndNothingIsPlacedInPlay()
     {
         Click(0);
+        Click(4);
         Hold(-5, 0);
         Click(0);
         Hold(5, 0);

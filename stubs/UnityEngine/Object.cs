@@ -46,10 +46,10 @@ namespace UnityEngine
             return counterparts[original];
         }
 
-        /// <summary>Removes the object at the end of the frame, or once the seconds have passed.</summary>
+        /// <summary>Removes the object at the end of the frame, or once the seconds have passed; a prefab, an asset, stays.</summary>
         public static void Destroy(Object obj, float t = 0)
         {
-            if (!(obj is null))
+            if (!(obj is null) && !((GameObject)obj).isPrefab)
                 Engine.destroys.Add(((GameObject)obj, Time.time + t));
         }
     }
