@@ -48,12 +48,14 @@ public class TIM : UnityEngine.MonoBehaviour
     private UnityEngine.GameObject[] item = new UnityEngine.GameObject[10];
     
     /// <summary>
-    /// Placed clones and their positions. The array holds 30 entries, and placing a 31st item
-    /// indexes past the end.
+    /// Placed clones, their positions and rotations. The arrays start with 30 entries and grow by
+    /// 30 whenever placing an item finds them full.
     /// </summary>
     private UnityEngine.Vector3[] itemPlace2 = new UnityEngine.Vector3[30];
     
     private UnityEngine.GameObject[] item2 = new UnityEngine.GameObject[30];
+    
+    private UnityEngine.Quaternion[] itemRotation2 = new UnityEngine.Quaternion[30];
     
     private int items;
     
@@ -137,7 +139,7 @@ public class TIM : UnityEngine.MonoBehaviour
 		                }
 
 		                // Pausing freezes every Player-tagged body and then restores the positions
-		                // saved when play started, so each run begins from the same layout.
+		                // and rotations saved when play started, so each run begins from the same layout.
 		                if ((rayCastHit.transform.name == "BtnPause" && play == true)) {
 		                    foreach (UnityEngine.GameObject player in UnityEngine.GameObject.FindGameObjectsWithTag("Player"))
 		                    {
@@ -165,19 +167,20 @@ public class TIM : UnityEngine.MonoBehaviour
 		                }
 		                
 						// If the selection is still one of the templates, its tag is not Player
-						// and removal does nothing. If the selected item was already destroyed,
-						// reading its tag throws an exception.
-						if ((rayCastHit.transform.name == "BtnRemove" && itemSelected.tag == "Player")) {
+						// and removal does nothing. A selected item already removed is skipped
+						// here and by the rotate buttons, and is no longer dragged.
+						if ((rayCastHit.transform.name == "BtnRemove" && itemSelected != null && itemSelected.tag == "Player")) {
 		                    UnityEngine.Object.Destroy(itemSelected.gameObject);
+		                    drag = false;
 		                }
 
-		                if ((rayCastHit.transform.name == "BtnRotateLeft" && itemSelected.name == "Plank(Clone)")) {
+		                if ((rayCastHit.transform.name == "BtnRotateLeft" && itemSelected != null && itemSelected.name == "Plank(Clone)")) {
 		                    // Each frame the button is held, the plank turns only part of the way
 		                    // toward 30 degrees, so holding the button rotates it smoothly.
 		                    itemSelected.transform.rotation = UnityEngine.Quaternion.Slerp(itemSelected.transform.rotation, UnityEngine.Quaternion.Euler(0, 0, 30), (UnityEngine.Time.deltaTime * 2));
 		                }
 
-		                if ((rayCastHit.transform.name == "BtnRotateRight" && itemSelected.name == "Plank(Clone)")) {
+		                if ((rayCastHit.transform.name == "BtnRotateRight" && itemSelected != null && itemSelected.name == "Plank(Clone)")) {
 		                    itemSelected.transform.rotation = UnityEngine.Quaternion.Slerp(itemSelected.transform.rotation, UnityEngine.Quaternion.Euler(0, 0, -30), (UnityEngine.Time.deltaTime * 2));
 		                }
 
@@ -193,6 +196,11 @@ public class TIM : UnityEngine.MonoBehaviour
 		                        // template, so the type checks below fail for it and one click
 		                        // places at most one item.
 		                        itemSelected = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate(itemSelected, (rayCastHit.point + new UnityEngine.Vector3(0, 0, -2)), itemSelected.transform.rotation)));
+		                        if ((this.items == this.item2.Length)) {
+		                            System.Array.Resize(ref this.item2, (this.items + 30));
+		                            System.Array.Resize(ref this.itemPlace2, (this.items + 30));
+		                            System.Array.Resize(ref this.itemRotation2, (this.items + 30));
+		                        }
 		                        this.item2[this.items] = itemSelected.gameObject;
 		                        this.itemPlace2[this.items] = itemSelected.position;
 		                        this.items = (this.items + 1);
@@ -213,6 +221,11 @@ public class TIM : UnityEngine.MonoBehaviour
 		                        // Seesaws are placed 8 units toward the camera instead of 2, which
 		                        // puts them at a different depth from the other items.
 		                        itemSelected = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate(itemSelected, (rayCastHit.point + new UnityEngine.Vector3(0, 0, -8)), itemSelected.transform.rotation)));
+		                        if ((this.items == this.item2.Length)) {
+		                            System.Array.Resize(ref this.item2, (this.items + 30));
+		                            System.Array.Resize(ref this.itemPlace2, (this.items + 30));
+		                            System.Array.Resize(ref this.itemRotation2, (this.items + 30));
+		                        }
 		                        this.item2[this.items] = itemSelected.gameObject;
 		                        this.itemPlace2[this.items] = itemSelected.position;
 		                        this.items = (this.items + 1);
@@ -332,15 +345,16 @@ public class TIM : UnityEngine.MonoBehaviour
 		                    ItemPlacementMoved();
 		                }
 		                
-						if ((rayCastHit.transform.name == "BtnRemove" && itemSelected.tag == "Player")) {
+						if ((rayCastHit.transform.name == "BtnRemove" && itemSelected != null && itemSelected.tag == "Player")) {
 		                    UnityEngine.Object.Destroy(itemSelected.gameObject);
+		                    drag = false;
 		                }
 
-		                if ((rayCastHit.transform.name == "BtnRotateLeft" && itemSelected.name == "Plank(Clone)")) {
+		                if ((rayCastHit.transform.name == "BtnRotateLeft" && itemSelected != null && itemSelected.name == "Plank(Clone)")) {
 		                    itemSelected.transform.rotation = UnityEngine.Quaternion.Slerp(itemSelected.transform.rotation, UnityEngine.Quaternion.Euler(0, 0, 30), (UnityEngine.Time.deltaTime * 2));
 		                }
 
-		                if ((rayCastHit.transform.name == "BtnRotateRight" && itemSelected.name == "Plank(Clone)")) {
+		                if ((rayCastHit.transform.name == "BtnRotateRight" && itemSelected != null && itemSelected.name == "Plank(Clone)")) {
 		                    itemSelected.transform.rotation = UnityEngine.Quaternion.Slerp(itemSelected.transform.rotation, UnityEngine.Quaternion.Euler(0, 0, -30), (UnityEngine.Time.deltaTime * 2));
 		                }
 
@@ -351,6 +365,11 @@ public class TIM : UnityEngine.MonoBehaviour
 		                                || (itemSelected == plank)) 
 		                                || (itemSelected == woodenBox))) {
 		                        itemSelected = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate(itemSelected, (rayCastHit.point + new UnityEngine.Vector3(0, 0, -2)), itemSelected.transform.rotation)));
+		                        if ((this.items == this.item2.Length)) {
+		                            System.Array.Resize(ref this.item2, (this.items + 30));
+		                            System.Array.Resize(ref this.itemPlace2, (this.items + 30));
+		                            System.Array.Resize(ref this.itemRotation2, (this.items + 30));
+		                        }
 		                        this.item2[this.items] = itemSelected.gameObject;
 		                        this.itemPlace2[this.items] = itemSelected.position;
 		                        this.items = (this.items + 1);
@@ -367,6 +386,11 @@ public class TIM : UnityEngine.MonoBehaviour
 		                    
 		                    if ((itemSelected == seesaw)) {
 		                        itemSelected = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate(itemSelected, (rayCastHit.point + new UnityEngine.Vector3(0, 0, -8)), itemSelected.transform.rotation)));
+		                        if ((this.items == this.item2.Length)) {
+		                            System.Array.Resize(ref this.item2, (this.items + 30));
+		                            System.Array.Resize(ref this.itemPlace2, (this.items + 30));
+		                            System.Array.Resize(ref this.itemRotation2, (this.items + 30));
+		                        }
 		                        this.item2[this.items] = itemSelected.gameObject;
 		                        this.itemPlace2[this.items] = itemSelected.position;
 		                        this.items = (this.items + 1);
@@ -433,8 +457,8 @@ public class TIM : UnityEngine.MonoBehaviour
     }
     
     /// <summary>
-    /// Saves the current position of every placed item that has not been destroyed. Entries whose
-    /// object was destroyed stay null and are skipped.
+    /// Saves the current position and rotation of every placed item that has not been destroyed.
+    /// Entries whose object was destroyed stay null and are skipped.
     /// </summary>
     public virtual void ItemPlacementMoved()
     {
@@ -442,12 +466,13 @@ public class TIM : UnityEngine.MonoBehaviour
         for (; (i < this.items); i = (i + 1)) {
             if ((this.item2[i] != null)) {
                 this.itemPlace2[i] = this.item2[i].transform.position;
+                this.itemRotation2[i] = this.item2[i].transform.rotation;
             }
         }
     }
     
     /// <summary>
-    /// Moves every placed item that still exists back to its saved position.
+    /// Moves and turns every placed item that still exists back to its saved position and rotation.
     /// </summary>
     public virtual void ItemPlacementBack()
     {
@@ -455,6 +480,7 @@ public class TIM : UnityEngine.MonoBehaviour
         for (; (i < this.items); i = (i + 1)) {
             if ((this.item2[i] != null)) {
                 this.item2[i].transform.position = this.itemPlace2[i];
+                this.item2[i].transform.rotation = this.itemRotation2[i];
             }
         }
     }

@@ -53,9 +53,29 @@ public class TimTests : Host
         Run(0.5f);
         Assert.Equal(1.5f, ball.position.y);
 
+        Hold(2.4f, 1.5f);
         Click(4);
         Engine.Step(Frame);
         Assert.Equal(0, Parts());
+        Click(4);
+        Click(5);
+    }
+
+    [Fact]
+    public void PlacesMoreThanThirtyPartsAndPutsThemAllBack()
+    {
+        for (int i = 0; i < 31; i++)
+        {
+            Run(1.1f);
+            Click(0);
+            Hold(-15 + i % 10 * 2, -10 + i / 10 * 3);
+        }
+        Assert.Equal(31, Parts());
+        Run(1.1f);
+        Click(2);
+        Run(0.5f);
+        Click(3);
+        Assert.Equal(new Vector3(-15, -1, -2.5f), GameObject.FindGameObjectsWithTag("Player")[30].transform.position);
     }
 
     [Fact]

@@ -132,15 +132,18 @@ namespace UnityEngine
 
         internal override bool gone => gameObject.destroyed;
 
+        /// <summary>A destroyed component's object; reading it throws, as in the engine.</summary>
+        GameObject live => gone ? throw new InvalidOperationException("The object has been destroyed.") : gameObject;
+
         public override string name
         {
-            get => gameObject.name;
+            get => live.name;
             set => gameObject.name = value;
         }
 
-        public Transform transform => gameObject.transform;
+        public Transform transform => live.transform;
 
-        public string tag => gameObject.tag;
+        public string tag => live.tag;
 
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
