@@ -14,10 +14,11 @@ public class enemy : MonoBehaviour
     }
 
     /// <summary>
-    /// Chases the hero every frame, so hero must be assigned.
+    /// Chases the hero every frame until it dies, so hero must be assigned.
     /// </summary>
     public virtual void Update()
     {
+        if (dead) return;
         var targetVector = Vector3.zero;
         targetVector = (hero.transform.position - transform.position);
         targetVector.y = 0;

@@ -72,6 +72,7 @@ public class PointAndClickTests : Host
         Assert.Equal(80, skeleton.hitPoints);
         for (int i = 0; i < 9; i++)
             skeleton.GetHit();
+        Engine.Step(Frame);
         Assert.True(Playing(skeleton, "die"));
         Assert.Equal(0, skeleton.hitPoints);
 
