@@ -108,7 +108,7 @@ public class TIM : UnityEngine.MonoBehaviour
 						if(rayCastHit.transform.name != "Background" 
 							  && rayCastHit.transform.name != "BtnRotateLeft" && rayCastHit.transform.name != "BtnRotateRight" 
 							      && rayCastHit.transform.name != "BtnPlay" && rayCastHit.transform.name != "BtnPause")
-							infoText.text = (string.Empty + rayCastHit.transform.name);
+							infoText.text = rayCastHit.transform.name;
 		                
 		                if ((rayCastHit.transform.name == "RedBall")) {
 		                    itemSelected = redBall;
@@ -205,7 +205,7 @@ public class TIM : UnityEngine.MonoBehaviour
 		                        this.itemPlace2[this.items] = itemSelected.position;
 		                        this.items = (this.items + 1);
 		                        drag = false;
-								infoText.text = (string.Empty + itemSelected.name);
+								infoText.text = itemSelected.name;
 								print(itemSelected.name);
 								// Placement happens only while paused, so play is false here and
 								// this block does not run from this path.
@@ -230,7 +230,7 @@ public class TIM : UnityEngine.MonoBehaviour
 		                        this.itemPlace2[this.items] = itemSelected.position;
 		                        this.items = (this.items + 1);
 		                        drag = false;
-								infoText.text = (string.Empty + itemSelected.name);
+								infoText.text = itemSelected.name;
 								print(itemSelected.name);
 								actionCooldown = (UnityEngine.Time.time + minTimeUntilNextAction);
 		                    }
@@ -240,17 +240,12 @@ public class TIM : UnityEngine.MonoBehaviour
 		                // limited to the range -16 to 11 and Y to the range -13 to 13.
 		                if ((rayCastHit.transform.tag == "Player" && play == false)) {
 		                    itemSelected = rayCastHit.transform;
-		                    do {
-		                        float tmp_1 = UnityEngine.Mathf.Clamp(rayCastHit.point.x, -16, 11);
-		                        UnityEngine.Vector3 tmp_2 = itemSelected.transform.position;
-		                        tmp_2.x = tmp_1;
-		                        itemSelected.transform.position = tmp_2;
-		                        float tmp_3 = UnityEngine.Mathf.Clamp(rayCastHit.point.y, -13, 13);
-		                        UnityEngine.Vector3 tmp_4 = itemSelected.transform.position;
-		                        tmp_4.y = tmp_3;
-		                        itemSelected.transform.position = tmp_4;
-		                    }
-		                    while (false);
+		                    UnityEngine.Vector3 position = itemSelected.transform.position;
+		                    position.x = UnityEngine.Mathf.Clamp(rayCastHit.point.x, -16, 11);
+		                    itemSelected.transform.position = position;
+		                    position = itemSelected.transform.position;
+		                    position.y = UnityEngine.Mathf.Clamp(rayCastHit.point.y, -13, 13);
+		                    itemSelected.transform.position = position;
 		                    drag = true;
 		                }
 		                
@@ -261,17 +256,12 @@ public class TIM : UnityEngine.MonoBehaviour
 			                if ((rayCastHit.point.x > -16)) {
 			                    if ((rayCastHit.point.x < 11)) {
 			                        if ((play == false)) {
-			                            do {
-			                                float tmp_5 = UnityEngine.Mathf.Clamp(rayCastHit.point.x, -16, 11);
-			                                UnityEngine.Vector3 tmp_6 = itemSelected.transform.position;
-			                                tmp_6.x = tmp_5;
-			                                itemSelected.transform.position = tmp_6;
-			                                float tmp_7 = UnityEngine.Mathf.Clamp(rayCastHit.point.y, -13, 13);
-			                                UnityEngine.Vector3 tmp_8 = itemSelected.transform.position;
-			                                tmp_8.y = tmp_7;
-			                                itemSelected.transform.position = tmp_8;
-			                            }
-			                            while (false);
+			                            UnityEngine.Vector3 position = itemSelected.transform.position;
+			                            position.x = UnityEngine.Mathf.Clamp(rayCastHit.point.x, -16, 11);
+			                            itemSelected.transform.position = position;
+			                            position = itemSelected.transform.position;
+			                            position.y = UnityEngine.Mathf.Clamp(rayCastHit.point.y, -13, 13);
+			                            itemSelected.transform.position = position;
 			                        }
 			                    }
 			                }
@@ -285,15 +275,14 @@ public class TIM : UnityEngine.MonoBehaviour
         // frame before the loop, not once per touch.
         if ((Input.touchCount > 0)) {
             if ((UnityEngine.Time.time > actionCooldown)) {
-                int i = 0;
-                for (; (i < Input.touchCount); i = (i + 1)) {
-                    this.ray = UnityEngine.Camera.main.ScreenPointToRay(((UnityEngine.Vector3)(Input.GetTouch(i).position)));
+                for (int i = 0; i < Input.touchCount; i++) {
+                    this.ray = UnityEngine.Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
                     if (Physics.Raycast(ray, out rayCastHit)) {
                         
 						if(rayCastHit.transform.name != "Background" 
 							  && rayCastHit.transform.name != "BtnRotateLeft" && rayCastHit.transform.name != "BtnRotateRight" 
 							      && rayCastHit.transform.name != "BtnPlay" && rayCastHit.transform.name != "BtnPause")
-							infoText.text = (string.Empty + rayCastHit.transform.name);
+							infoText.text = rayCastHit.transform.name;
 		                
 		                if ((rayCastHit.transform.name == "RedBall")) {
 		                    itemSelected = redBall;
@@ -374,7 +363,7 @@ public class TIM : UnityEngine.MonoBehaviour
 		                        this.itemPlace2[this.items] = itemSelected.position;
 		                        this.items = (this.items + 1);
 		                        drag = false;
-								infoText.text = (string.Empty + itemSelected.name);
+								infoText.text = itemSelected.name;
 								print(itemSelected.name);
 								if(play == true && itemSelected.name != "Plank(Clone)" && itemSelected.name != "Seesaw(Clone)")
 								{
@@ -395,7 +384,7 @@ public class TIM : UnityEngine.MonoBehaviour
 		                        this.itemPlace2[this.items] = itemSelected.position;
 		                        this.items = (this.items + 1);
 		                        drag = false;
-								infoText.text = (string.Empty + itemSelected.name);
+								infoText.text = itemSelected.name;
 								print(itemSelected.name);
 								actionCooldown = (UnityEngine.Time.time + minTimeUntilNextAction);
 		                    }
@@ -403,17 +392,12 @@ public class TIM : UnityEngine.MonoBehaviour
 		                
 		                if ((rayCastHit.transform.tag == "Player" && play == false)) {
 		                    itemSelected = rayCastHit.transform;
-		                    do {
-		                        float tmp_9 = UnityEngine.Mathf.Clamp(rayCastHit.point.x, -16, 11);
-		                        UnityEngine.Vector3 tmp_10 = itemSelected.transform.position;
-		                        tmp_10.x = tmp_9;
-		                        itemSelected.transform.position = tmp_10;
-		                        float tmp_11 = UnityEngine.Mathf.Clamp(rayCastHit.point.y, -13, 13);
-		                        UnityEngine.Vector3 tmp_12 = itemSelected.transform.position;
-		                        tmp_12.y = tmp_11;
-		                        itemSelected.transform.position = tmp_12;
-		                    }
-		                    while (false);
+		                    UnityEngine.Vector3 position = itemSelected.transform.position;
+		                    position.x = UnityEngine.Mathf.Clamp(rayCastHit.point.x, -16, 11);
+		                    itemSelected.transform.position = position;
+		                    position = itemSelected.transform.position;
+		                    position.y = UnityEngine.Mathf.Clamp(rayCastHit.point.y, -13, 13);
+		                    itemSelected.transform.position = position;
 		                    drag = true;
 		                }
 		                
@@ -421,17 +405,12 @@ public class TIM : UnityEngine.MonoBehaviour
 			                if ((rayCastHit.point.x > -16)) {
 			                    if ((rayCastHit.point.x < 11)) {
 			                        if ((play == false)) {
-			                            do {
-			                                float tmp_13 = UnityEngine.Mathf.Clamp(rayCastHit.point.x, -16, 11);
-			                                UnityEngine.Vector3 tmp_14 = itemSelected.transform.position;
-			                                tmp_14.x = tmp_13;
-			                                itemSelected.transform.position = tmp_14;
-			                                float tmp_15 = UnityEngine.Mathf.Clamp(rayCastHit.point.y, -13, 13);
-			                                UnityEngine.Vector3 tmp_16 = itemSelected.transform.position;
-			                                tmp_16.y = tmp_15;
-			                                itemSelected.transform.position = tmp_16;
-			                            }
-			                            while (false);
+			                            UnityEngine.Vector3 position = itemSelected.transform.position;
+			                            position.x = UnityEngine.Mathf.Clamp(rayCastHit.point.x, -16, 11);
+			                            itemSelected.transform.position = position;
+			                            position = itemSelected.transform.position;
+			                            position.y = UnityEngine.Mathf.Clamp(rayCastHit.point.y, -13, 13);
+			                            itemSelected.transform.position = position;
 			                        }
 			                    }
 			                }
@@ -462,8 +441,7 @@ public class TIM : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void ItemPlacementMoved()
     {
-        int i = 0;
-        for (; (i < this.items); i = (i + 1)) {
+        for (int i = 0; i < this.items; i++) {
             if ((this.item2[i] != null)) {
                 this.itemPlace2[i] = this.item2[i].transform.position;
                 this.itemRotation2[i] = this.item2[i].transform.rotation;
@@ -476,8 +454,7 @@ public class TIM : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void ItemPlacementBack()
     {
-        int i = 0;
-        for (; (i < this.items); i = (i + 1)) {
+        for (int i = 0; i < this.items; i++) {
             if ((this.item2[i] != null)) {
                 this.item2[i].transform.position = this.itemPlace2[i];
                 this.item2[i].transform.rotation = this.itemRotation2[i];
