@@ -31,9 +31,8 @@ public class Ball : MonoBehaviour
         {
             if (!((rigidbody.velocity.x <= -40)))
             {
-                var newXVelocity = (rigidbody.velocity.x*1.05f);
                 var velocity = rigidbody.velocity;
-                velocity.x = newXVelocity;
+                velocity.x = (rigidbody.velocity.x*1.05f);
                 rigidbody.velocity = velocity;
             }
         }
@@ -41,15 +40,14 @@ public class Ball : MonoBehaviour
         {
             if (!((rigidbody.velocity.y <= -40)))
             {
-                var newYVelocity = (rigidbody.velocity.y*1.05f);
                 var velocity = rigidbody.velocity;
-                velocity.y = newYVelocity;
+                velocity.y = (rigidbody.velocity.y*1.05f);
                 rigidbody.velocity = velocity;
             }
         }
 
         
-        Debug.Log((string.Empty + (string.Empty + ("Velocity = " + rigidbody.velocity))));
+        Debug.Log("Velocity = " + rigidbody.velocity);
     }
 
     public virtual void Main()

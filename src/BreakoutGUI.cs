@@ -91,7 +91,7 @@ public class BreakoutGUI : MonoBehaviour
         {
             PlayerPrefs.SetInt("highScoreBreakout", Player1Score);
         }
-        print((string.Empty + ("Score:" + (string.Empty + (Player1Score + (" Highscore: " + PlayerPrefs.GetInt("highScoreBreakout")))))));
+        print("Score:" + Player1Score + " Highscore: " + PlayerPrefs.GetInt("highScoreBreakout"));
         Application.LoadLevel("PongMenu");
     }
 

@@ -58,7 +58,7 @@ public class Controller : MonoBehaviour
             {
                 // The hit object's name is shown and also serves as the key for every name check
                 // that follows.
-                text.text = (string.Empty + rayCastHit.transform.name);
+                text.text = rayCastHit.transform.name;
                 
                 if ((text.text == "SpartanKing" || text.text == "skeletonFresh " || text.text == "skeletonNormal "))
                 {
@@ -143,7 +143,7 @@ public class Controller : MonoBehaviour
                 // Check for hit with the ray
                 if (Physics.Raycast(ray, out rayCastHit))
                 {
-                    text.text = (string.Empty + rayCastHit.transform.name);
+                    text.text = rayCastHit.transform.name;
                     
                     if ((text.text == "SpartanKing" || text.text == "skeletonFresh " || text.text == "skeletonNormal "))
                     {

@@ -46,13 +46,11 @@ public class Game2GUI : MonoBehaviour
 			// Only x and y are reset; z and velocity carry over.
 			Vector3 positionX;
 			Vector3 positionY;
-			int resetX = 0;
 			positionX = ball.transform.position;
-			positionX.x = (float)resetX;
+			positionX.x = 0;
 			ball.transform.position = positionX;
-			int resetY = 0;
 			positionY = ball.transform.position;
-			positionY.y = (float)resetY;
+			positionY.y = 0;
 			ball.transform.position = positionY;
 			Player2Score--;
 		}

@@ -48,13 +48,11 @@ public class GameGUI : MonoBehaviour
 			// velocity is kept.
 			Vector3 positionX;
 			Vector3 positionY;
-			int resetX = 0;
 			positionX = ball.transform.position;
-			positionX.x = (float)resetX;
+			positionX.x = 0;
 			ball.transform.position = positionX;
-			int resetY = 0;
 			positionY = ball.transform.position;
-			positionY.y = (float)resetY;
+			positionY.y = 0;
 			ball.transform.position = positionY;
 			Player1Score++;
 		}
@@ -62,13 +60,11 @@ public class GameGUI : MonoBehaviour
 		{
 			Vector3 otherPositionX;
 			Vector3 otherPositionY;
-			int otherResetX = 0;
 			otherPositionX = ball.transform.position;
-			otherPositionX.x = (float)otherResetX;
+			otherPositionX.x = 0;
 			ball.transform.position = otherPositionX;
-			int otherResetY = 0;
 			otherPositionY = ball.transform.position;
-			otherPositionY.y = (float)otherResetY;
+			otherPositionY.y = 0;
 			ball.transform.position = otherPositionY;
 			Player2Score++;
 		}

@@ -15,33 +15,26 @@ public class OutofBounds : MonoBehaviour
 		{
 			// Needs an AudioSource on this object.
 			this.audio.Play();
-			GameObject particle;
-			particle = (GameObject)Instantiate(particle_BonusArea, transform.position, transform.rotation);
+			GameObject particle = (GameObject)Instantiate(particle_BonusArea, transform.position, transform.rotation);
 			Destroy(particle, 1);
 			mainGameScript.BallLost();
 			Vector3 positionX;
 			Vector3 positionY;
-			float reversedX;
 			Vector3 velocityX;
-			float reversedY;
 			Vector3 velocityY;
 			// Ball returns to x -11, y 0 with both velocity components negated, keeping its speed
 			// but reversing its path.
-			int resetX = -11;
 			positionX = collider.transform.position;
-			positionX.x = (float)resetX;
+			positionX.x = -11;
 			collider.transform.position = positionX;
-			int resetY = 0;
 			positionY = collider.transform.position;
-			positionY.y = (float)resetY;
+			positionY.y = 0;
 			collider.transform.position = positionY;
-			reversedX = -(collider.attachedRigidbody.velocity.x);
 			velocityX = collider.attachedRigidbody.velocity;
-			velocityX.x = reversedX;
+			velocityX.x = -velocityX.x;
 			collider.attachedRigidbody.velocity = velocityX;
-			reversedY = -(collider.attachedRigidbody.velocity.y);
 			velocityY = collider.attachedRigidbody.velocity;
-			velocityY.y = reversedY;
+			velocityY.y = -velocityY.y;
 			collider.attachedRigidbody.velocity = velocityY;
 		}
 	}

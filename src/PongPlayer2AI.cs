@@ -26,27 +26,25 @@ public class PongPlayer2AI : MonoBehaviour
 		{
 			// Moves toward the ball's y at full speed each frame and stops only when exactly
 			// level, so it can jitter around the ball.
-			transform.Translate(new Vector3((float)0, (float)speed, (float)0) * Time.deltaTime);
+			transform.Translate(new Vector3(0, speed, 0) * Time.deltaTime);
 		}
 		if (!(Ball.transform.position.y >= transform.position.y))
 		{
-			transform.Translate(new Vector3((float)0, (float)(-speed), (float)0) * Time.deltaTime);
+			transform.Translate(new Vector3(0, -speed, 0) * Time.deltaTime);
 		}
 		// Restrict movement on Y-axis (edges)
 		if (transform.position.y > 14)
 		{
 			Vector3 position;
-			int top = 14;
 			position = transform.position;
-			position.y = (float)top;
+			position.y = 14;
 			transform.position = position;
 		}
 		if (transform.position.y < -12)
 		{
 			Vector3 bottomPosition;
-			int bottom = -12;
 			bottomPosition = transform.position;
-			bottomPosition.y = (float)bottom;
+			bottomPosition.y = -12;
 			transform.position = bottomPosition;
 		}
 	}

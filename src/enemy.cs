@@ -19,8 +19,7 @@ public class enemy : MonoBehaviour
     public virtual void Update()
     {
         if (dead) return;
-        var targetVector = Vector3.zero;
-        targetVector = (hero.transform.position - transform.position);
+        var targetVector = (hero.transform.position - transform.position);
         targetVector.y = 0;
         var targetDistance = targetVector.magnitude;
         
