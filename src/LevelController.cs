@@ -86,7 +86,7 @@ public class LevelController : MonoBehaviour
 		Instantiate(shield, new Vector3(15, -25, 0), Quaternion.identity);
 		Instantiate(shield, new Vector3(25, -25, 0), Quaternion.identity);
 		Instantiate(shield, new Vector3(35, -25, 0), Quaternion.identity);
-		highScoreText.text = new StringBuilder(string.Empty).Append(PlayerPrefs.GetInt("SIhighScore")).ToString();
+		highScoreText.text = PlayerPrefs.GetInt("SIhighScore").ToString();
 		nextExtraLife = 2500;
 	}
 
@@ -115,30 +115,23 @@ public class LevelController : MonoBehaviour
 		}
 		if (Time.time > nextMoveTime)
 		{
-			// An empty Enemy list leaves goto_next_level false and starts the next level.
+			// An empty Enemy list leaves invadersLeft false and starts the next level.
 			bool stop = false;
-			bool goto_next_level = false;
+			bool invadersLeft = false;
 			if (!gameOver)
 			{
-				GameObject[] list;
 				int i = 0;
-				list = GameObject.FindGameObjectsWithTag("Enemy");
+				GameObject[] list = GameObject.FindGameObjectsWithTag("Enemy");
 				int length = list.Length;
 				while (i < length)
 				{
-					GameObject temp;
-					temp = list[i];
-					Vector3 position;
-					float newX;
-					float currentX;
-					float currentY;
-					position = temp.transform.position;
-					newX = position.x + 2 * moveDirection;
-					position.x = newX;
-					temp.transform.position = position;
-					goto_next_level = true;
+					GameObject invader = list[i];
+					Vector3 position = invader.transform.position;
+					position.x = position.x + 2 * moveDirection;
+					invader.transform.position = position;
+					invadersLeft = true;
 					// Stopped at wall
-					currentX = temp.transform.position.x;
+					float currentX = invader.transform.position.x;
 					// Checked after moving, so invaders may sit past the wall for one step.
 					if (currentX > 50)
 					{
@@ -149,7 +142,7 @@ public class LevelController : MonoBehaviour
 						stop = true;
 					}
 					// Game over?
-					currentY = temp.transform.position.y;
+					float currentY = invader.transform.position.y;
 					// y -24 is just above the shield row at -25.
 					if (currentY < -24)
 					{
@@ -158,8 +151,7 @@ public class LevelController : MonoBehaviour
 					// 0..99, so 4% bomb chance per invader per step.
 					if (UnityEngine.Random.Range(0,100) > 95)
 					{
-						Rigidbody rigidBody;
-						rigidBody = (Rigidbody)Instantiate(projectile, temp.transform.position - new Vector3(0,2,0), temp.transform.rotation);
+						Rigidbody rigidBody = (Rigidbody)Instantiate(projectile, invader.transform.position - new Vector3(0,2,0), invader.transform.rotation);
 						rigidBody.velocity = transform.TransformDirection(Vector3.down * 10);
 					}
 					i++;
@@ -172,7 +164,7 @@ public class LevelController : MonoBehaviour
 				// stop for a moment
 				StartCoroutine(moveDown());
 			}
-			if (!goto_next_level)
+			if (!invadersLeft)
 			{
 				NextLevel();
 			}
@@ -182,35 +174,30 @@ public class LevelController : MonoBehaviour
 				GameOver();
 			}
 		}
-		scoreText.text = new StringBuilder(string.Empty).Append(score).ToString();
+		scoreText.text = score.ToString();
 		// One life per 2500 points; exactly 2500 does not count yet.
 		if (score > nextExtraLife)
 		{
 			nextExtraLife = nextExtraLife + 2500;
 			lives++;
 		}
-		livesText.text = new StringBuilder(string.Empty).Append(lives).ToString();
+		livesText.text = lives.ToString();
 	}
 
 	public virtual IEnumerator moveDown()
 	{
 		// Re-queries after the wait, skipping invaders destroyed meanwhile.
 		yield return new WaitForSeconds(moveInterval / 2);
-		GameObject[] list;
 		int i = 0;
-		list = GameObject.FindGameObjectsWithTag("Enemy");
+		GameObject[] list = GameObject.FindGameObjectsWithTag("Enemy");
 		int length = list.Length;
 		while(i < length)
 		{
-			GameObject temp;
-			temp = list[i];
-			float y;
-			Vector3 position;
+			GameObject invader = list[i];
 			// Move down closer to player
-			y = temp.transform.position.y - 4;
-			position = temp.transform.position;
-			position.y = y;
-			temp.transform.position = position;
+			Vector3 position = invader.transform.position;
+			position.y = position.y - 4;
+			invader.transform.position = position;
 			i++;
 		}
 	}
@@ -220,41 +207,33 @@ public class LevelController : MonoBehaviour
 	/// </summary>
 	public virtual void GameOver()
 	{
-		GameObject temp;
-		GameObject temp2;
-		GameObject temp3;
-		GameObject temp4;
 		int i = 0;
 		GameObject[] list = GameObject.FindGameObjectsWithTag("Enemy");
 		int length;
 		for (length = list.Length; i < length; i++)
 		{
-			temp = list[i];
-			Destroy(temp.transform.gameObject);
+			Destroy(list[i].transform.gameObject);
 		}
 		int j = 0;
 		GameObject[] list2 = GameObject.FindGameObjectsWithTag("Shield");
 		int length2;
 		for (length2 = list2.Length; j < length2; j++)
 		{
-			temp2 = list2[j];
-			Destroy(temp2.transform.gameObject);
+			Destroy(list2[j].transform.gameObject);
 		}
 		int k = 0;
 		GameObject[] list3 = GameObject.FindGameObjectsWithTag("Missile");
 		int length3;
 		for (length3 = list3.Length; k < length3; k++)
 		{
-			temp3 = list3[k];
-			Destroy(temp3.transform.gameObject);
+			Destroy(list3[k].transform.gameObject);
 		}
 		int l = 0;
 		GameObject[] list4 = GameObject.FindGameObjectsWithTag("Bomb");
 		int length4 = list4.Length;
 		while (l < length4)
 		{
-			temp4 = list4[l];
-			Destroy(temp4.transform.gameObject);
+			Destroy(list4[l].transform.gameObject);
 			l++;
 		}
 		Destroy(GameObject.FindGameObjectWithTag("Player"));
@@ -268,7 +247,7 @@ public class LevelController : MonoBehaviour
 		level = 0;
 		lives = 3;
 		nextExtraLife = 2500;
-		highScoreText.text = new StringBuilder(string.Empty).Append(PlayerPrefs.GetInt("SIhighScore")).ToString();
+		highScoreText.text = PlayerPrefs.GetInt("SIhighScore").ToString();
 		// Level 0 becomes 1, so rows start 4 units lower than in Awake.
 		NextLevel();
 		StartCoroutine(NewPlayer());
@@ -352,8 +331,7 @@ public class LevelController : MonoBehaviour
 
 	public virtual void Hasten()
 	{
-		float invaders;
-		invaders = GameObject.FindGameObjectsWithTag("Enemy").Length;
+		float invaders = GameObject.FindGameObjectsWithTag("Enemy").Length;
 		// Level 1 with 30 invaders: 2.3 * 30 / 60 = 1.15 s. Applies from the next scheduled step.
 		moveInterval = (2.5f - 0.2f * level) * invaders / 60;
 	}
