@@ -11,7 +11,7 @@ public class BreakoutGUI : MonoBehaviour
     [System.NonSerialized]
     public static int Player1Score;
     [System.NonSerialized]
-    public static int Player2Score = 3;
+    public static int BallsLeft = 3;
     public int nextLevel = 2;
     public Transform Bricks;
 
@@ -23,14 +23,14 @@ public class BreakoutGUI : MonoBehaviour
         if ((nextLevel == 2))
         {
             Player1Score = 0;
-            Player2Score = 3;
+            BallsLeft = 3;
         }
     }
 
     public virtual void OnGUI()
     {
         P1Score.text = ("Player 1 score: " + Player1Score);
-        P2Score.text = ("Balls left: " + Player2Score);
+        P2Score.text = ("Balls left: " + BallsLeft);
     }
 
     public virtual void Update()
@@ -57,9 +57,9 @@ public class BreakoutGUI : MonoBehaviour
     public virtual void BallLost()
     {
         // Starting from 3, losses bring it to 0 and the fourth loss ends the game.
-        if ((Player2Score > 0))
+        if ((BallsLeft > 0))
         {
-            --Player2Score;
+            --BallsLeft;
         }
         else
         {

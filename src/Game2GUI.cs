@@ -10,7 +10,7 @@ public class Game2GUI : MonoBehaviour
 	[NonSerialized]
 	public static int Player1Score;
 	[NonSerialized]
-	public static int Player2Score = 3;
+	public static int BallsLeft = 3;
 	public GameObject ball;
 
 	// Use this for initialization
@@ -20,13 +20,13 @@ public class Game2GUI : MonoBehaviour
 		InvokeRepeating("UpdateScore", 0.5f, 0.5f);
 		Player1Score = 0;
 		// Game over fires only below zero, so from 3 the fourth missed ball ends it.
-		Player2Score = 3;
+		BallsLeft = 3;
 	}
 
 	public virtual void OnGUI()
 	{
 		P1Score.text = new StringBuilder("Player 1 score: ").Append(Player1Score).ToString();
-		P2Score.text = new StringBuilder("Balls left: ").Append(Player2Score).ToString();
+		P2Score.text = new StringBuilder("Balls left: ").Append(BallsLeft).ToString();
 	}
 
 	// Update is called once per frame
@@ -36,7 +36,7 @@ public class Game2GUI : MonoBehaviour
 		{
 			Application.LoadLevel("PongMenu");
 		}
-		if (Player2Score < 0)
+		if (BallsLeft < 0)
 		{
 			GameOver();
 		}
@@ -52,7 +52,7 @@ public class Game2GUI : MonoBehaviour
 			positionY = ball.transform.position;
 			positionY.y = 0;
 			ball.transform.position = positionY;
-			Player2Score--;
+			BallsLeft--;
 		}
 	}
 

@@ -63,7 +63,7 @@ public class BreakoutTests : Host
         bottom.OnTriggerEnter(ballCollider);
         Assert.Equal(new Vector3(-11, 0, 0), ball.transform.position);
         Assert.Equal(new Vector3(-20, 20, 0), ball.rigidbody.velocity);
-        Assert.Equal(2, BreakoutGUI.Player2Score);
+        Assert.Equal(2, BreakoutGUI.BallsLeft);
 
         Hit(bricks[1], ball.gameObject, 3);
         Engine.Step(Frame);

@@ -78,7 +78,7 @@ public class PongTests : Host
         {
             ball.transform.position = new Vector3(-24, 3, 0);
             Engine.Step(Frame);
-            Assert.Equal(3 - lost, Game2GUI.Player2Score);
+            Assert.Equal(3 - lost, Game2GUI.BallsLeft);
             Assert.InRange(ball.transform.position.x, 0, 1);
         }
         Assert.Null(Application.loadedLevelName);
